@@ -1,0 +1,7 @@
+/// <summary>
+/// Numeric values follow a zero-off, one-on convention.
+/// </summary>
+public enum AudioState {
+	turnOff = 0,
+	turnOn = 1,
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Has no members or uses here.
+/// </summary>
+internal class EmptyMarker {
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class SoundAll : MonoBehaviour {
+	/// <summary>
+	/// Static, so all instances share one count; odd means muted, even means sound.
+	/// </summary>
+	public static int i=PlayerPrefs.GetInt("sound1");
+
+	public GameObject tk2dcamera;
+
+	void Update () {
+		if (i%2==1)
+		{
+			gameObject.GetComponent<tk2dSprite> ().SetSprite ("nosound");
+			
+		}
+		if (i%2==0)
+		{
+			gameObject.GetComponent<tk2dSprite> ().SetSprite ("sound");
+			
+		}
+
+		// Saved every frame so the parity survives a restart.
+		PlayerPrefs.SetInt("sound1",i);
+	}
+	
+	void  OnMouseUpAsButton()
+	{
+		i=i+1;
+
+		// Both states flip together, matching the single parity-driven icon.
+		PlayerPrefsController.Instance.ChangeBgMusicState ();
+		PlayerPrefsController.Instance.ChangeSoundEffectState ();
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class StartAgain : MonoBehaviour {
+		
+	void Start () {
+
+	}
+	
+	void Update () {
+	
+	}
+	void OnMouseUpAsButton(){
+		RorA.gameStatus =GameStatus.Again;
+		Application.LoadLevel("Black");
+		Time.timeScale=1;
+		Player.i=3;
+		// Clears the distance so the new run counts from zero.
+		Cover.idistance =0;
+	}
+}
