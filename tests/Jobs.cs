@@ -1,0 +1,343 @@
+using UnityEngine;
+using Xunit;
+
+// One test a job of the game, numbered as in the jobs list.
+public class Jobs : Game {
+	[Fact]
+	public void J01_TitleScreen () {
+		PlayerPrefs.SetInt ("score", 12);
+		PlayerPrefs.SetInt ("1gold", 7);
+		Host.Frame ();
+		Assert.Equal ("最高纪录 12", Text ("best"));
+		Assert.Equal ("累计金币 7", Text ("coins"));
+		Assert.Equal ("title", Music ().clip.name);
+		Cover.idistance = 9;
+		Tap ("start");
+		Assert.Equal (-1000, At ("title").x);
+		Assert.True (Shown ("score") && Shown ("ing"));
+		Assert.False (O ("banner").activeSelf || O ("particle").activeSelf);
+		Assert.Equal (0, Cover.idistance);
+	}
+
+	[Fact]
+	public void J02_StartRun () {
+		Host.Run (0.1f);
+		Tap ("start");
+		Assert.True (At ("player").y > 242);
+		Assert.False (Tap ("cover"));
+		Host.Run (0.4f);
+		Assert.Equal (240, At ("player").y);
+		Assert.True (Tap ("cover"));
+		Assert.True (Player.playeractive);
+		Assert.Equal ("game", Music ().clip.name);
+		Assert.True (Shown ("buttons") && Shown ("score"));
+		Assert.Equal (0, C<tk2dSprite> ("cover").color.a + C<tk2dSprite> ("tip").color.a + C<tk2dSprite> ("helptip").color.a);
+		Near (-229.3f + 0.5f + 7.2f, At ("player").x);
+		Host.Run (1);
+		Near (-229.3f + 0.5f + 367.2f, At ("player").x);
+		Assert.Equal ("5m", Text ("distance"));
+		Assert.True (Tap ("cover"));
+		Host.Run (1);
+		Assert.Equal ("10m", Text ("distance"));
+	}
+
+	[Fact]
+	public void J03_RunAndCamera () {
+		StartRun ();
+		float camera = At ("camera").x, cloud1 = At ("cloud1").x, cloud2 = At ("cloud2").x, cloud3 = At ("cloud3").x;
+		Host.Run (1);
+		Near (camera + 360, At ("camera").x);
+		Near (cloud1 + 200, At ("cloud1").x);
+		Near (cloud2 + 280, At ("cloud2").x);
+		Near (cloud3 + 310, At ("cloud3").x);
+		Touch ("player", "s1barrier1");
+		camera = At ("camera").x;
+		cloud2 = At ("cloud2").x;
+		Host.Run (1);
+		Assert.Equal (camera, At ("camera").x);
+		Host.Trigger (O ("cloud2"), O ("cloudtrigger"), false);
+		Assert.Equal (cloud2 + 1000, At ("cloud2").x);
+	}
+
+	[Fact]
+	public void J04_SpeedAndTheme () {
+		StartRun ();
+		Cover.idistance = 220;
+		Host.Frame ();
+		Assert.Equal (360, Player.speed);
+		Cover.idistance = 221;
+		Host.Frame ();
+		Assert.Equal (420, Player.speed);
+		Assert.True (Shown ("light"));
+		Assert.Equal ("bar2 2 5", C<tk2dSprite> ("bar111").spriteName + " " + C<tk2dSprite> ("bg111").spriteName + " " + C<tk2dSprite> ("bg421").spriteName);
+		Assert.Null (C<tk2dSprite> ("bar11").spriteName);
+		Cover.idistance = 440;
+		Host.Frame ();
+		Assert.Equal (420, Player.speed);
+		Cover.idistance = 441;
+		Host.Frame ();
+		Assert.Equal (480, Player.speed);
+		Assert.Equal ("bar1 3 6", C<tk2dSprite> ("bar11").spriteName + " " + C<tk2dSprite> ("bg11").spriteName + " " + C<tk2dSprite> ("bg42").spriteName);
+	}
+
+	[Fact]
+	public void J05_LaneSwitch () {
+		StartRun ();
+		Vector3 p = At ("player");
+		Tap ("down");
+		Assert.Equal (p.x + 17, At ("player").x);
+		Assert.Equal (60, At ("player").y);
+		Assert.Equal (2, Player.i);
+		Assert.Equal ("down", Effect ());
+		Assert.Equal ("personrundown", Anim ());
+		Assert.Equal ("buttondown", C<tk2dSprite> ("down").spriteName);
+		Host.Run (0.2f);
+		Assert.Equal ("personrun", Anim ());
+		Assert.Equal ("buttondown1", C<tk2dSprite> ("down").spriteName);
+		Tap ("up");
+		Assert.Equal (240, At ("player").y);
+		Assert.Equal (3, Player.i);
+		Assert.Equal ("up", Effect ());
+		Assert.Equal ("personrunup", Anim ());
+		Host.Run (0.2f);
+		Assert.Equal ("buttonup1", C<tk2dSprite> ("up").spriteName);
+	}
+
+	[Fact]
+	public void J06_FallOutOfTheLanes () {
+		StartRun ();
+		Player.igold = 99;
+		Tap ("up");
+		Assert.Equal ("fall", Effect ());
+		Assert.False (Player.playeractive || C<BoxCollider> ("up").enabled || C<BoxCollider> ("down").enabled);
+		Assert.Equal ("persondie", Anim ());
+		Host.Run (1);
+		Assert.True (Shown ("end"));
+		Assert.Equal (3, Player.i);
+		Host.Run (0.6f);
+		Assert.Equal (-800, At ("player").y);
+		Assert.Equal (new Vector3 (At ("camera").x, 0, 0), At ("end"));
+		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
+		Assert.False (Shown ("buttons") || Shown ("retry"));
+		Assert.Equal (99, PlayerPrefs.GetInt ("1gold"));
+		Assert.Null (Effect ());
+		Assert.Equal ("end", Music ().clip.name);
+	}
+
+	[Fact]
+	public void J07_Coin () {
+		StartRun ();
+		Touch ("player", "s1coin");
+		Assert.Equal (0, C<tk2dSprite> ("s1coin").color.a);
+		Assert.Equal ("1枚", Text ("gold"));
+		Assert.Equal ("gold", Effect ());
+	}
+
+	[Fact]
+	public void J08_Crash () {
+		StartRun ();
+		Touch ("player", "s1barrier1");
+		Assert.False (Player.playeractive || C<BoxCollider> ("up").enabled || C<BoxCollider> ("down").enabled);
+		Host.Run (0.2f);
+		Assert.Equal ("die", Effect ());
+		Assert.Equal ("persondie1", Anim ());
+		Host.Run (0.4f);
+		Assert.Equal ("persondieend", Anim ());
+		Host.Run (1.4f);
+		Assert.False (Shown ("end"));
+		Host.Run (0.1f);
+		Assert.True (Shown ("end"));
+		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
+		Host.Run (0.6f);
+		Assert.Equal ("end", Music ().clip.name);
+	}
+
+	[Fact]
+	public void J09_SectionRecycle () {
+		Host.Frame ();
+		C<tk2dSprite> ("s1coin").color = C<tk2dSprite> ("s2coin").color = C<tk2dSprite> ("s3coin").color = new Color (1, 1, 1, 0);
+		foreach (string s in new[] { "section1", "section2", "section3" }) {
+			float x = At (s).x;
+			Touch ("player", s);
+			Assert.Equal (x + 3072, At (s).x);
+		}
+		Assert.InRange (O ("s1barrier1").transform.localPosition.x, 100, 299);
+		Assert.InRange (O ("s1barrier2").transform.localPosition.x, -260, -101);
+		Assert.InRange (O ("s1coin").transform.localPosition.x, -250, 400);
+		Assert.InRange (O ("s2coin").transform.localPosition.x, -50, 109);
+		Assert.InRange (O ("s3coin").transform.localPosition.x, 250, 349);
+		Assert.InRange (O ("s3barrier3").transform.localPosition.x, -250, 400);
+		Assert.Equal (3, C<tk2dSprite> ("s1coin").color.a + C<tk2dSprite> ("s2coin").color.a + C<tk2dSprite> ("s3coin").color.a);
+	}
+
+	[Fact]
+	public void J10_Revive () {
+		Crash (130);
+		Host.Run (1);
+		Assert.True (Shown ("retry"));
+		Assert.Equal (-800, At ("player").y);
+		int metres = Cover.idistance;
+		Tap ("select");
+		Assert.Equal ("30枚", Text ("gold"));
+		Assert.Equal (0, C<tk2dSprite> ("retry1").color.a);
+		Assert.True (Player.playeractive);
+		Assert.Equal (3, Player.i);
+		Assert.Equal (0.3f, C<tk2dSprite> ("player").color.a);
+		Host.Run (0.6f);
+		Assert.Equal (240, At ("player").y);
+		Assert.Equal (metres + 3, Cover.idistance);
+		Assert.False (Touch ("player", "s2barrier1"));
+		Assert.True (Player.playeractive);
+		Host.Run (2.4f);
+		Assert.Equal (1, C<tk2dSprite> ("player").color.a);
+		Assert.True (C<BoxCollider> ("s2barrier1").enabled);
+	}
+
+	[Fact]
+	public void J11_Decline () {
+		StartRun ();
+		Player.igold = 100;
+		Tap ("down");
+		Tap ("down");
+		Tap ("down");
+		Host.Run (1.2f);
+		Assert.True (Shown ("retry") && Shown ("buttons"));
+		Tap ("no");
+		Assert.False (Shown ("retry") || Shown ("buttons"));
+		Host.Run (0.6f);
+		Assert.Equal (new Vector3 (At ("camera").x, 0, 0), At ("end"));
+		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
+		Assert.Equal (3, Player.i);
+		Assert.Equal (100, PlayerPrefs.GetInt ("1gold"));
+		Assert.Equal ("end", Music ().clip.name);
+	}
+
+	[Fact]
+	public void J12_TopThreeAndBest () {
+		Crash (0);
+		Cover.idistance = 12;
+		Host.Frame ();
+		Assert.Equal ("1:    12|2:    0|3:    0", Text ("top1") + "|" + Text ("top2") + "|" + Text ("top3"));
+		Assert.True (Shown ("banner") && Shown ("particle"));
+		Assert.Equal (12, PlayerPrefs.GetInt ("2high"));
+		Assert.Equal (12, PlayerPrefs.GetInt ("score"));
+		FirstScore best = C<FirstScore> ("best");
+		best.UpdateScore (30);
+		best.UpdateScore (20);
+		Assert.Equal ("最高纪录 30", Text ("best"));
+		Assert.Equal (30, PlayerPrefs.GetInt ("score"));
+	}
+
+	[Fact]
+	public void J13_PlayAgain () {
+		Crash (3);
+		Host.Run (0.6f);
+		GameObject music = O ("BackgroundMusicController");
+		Time.timeScale = 0.5f;
+		Player.i = 1;
+		Assert.True (Tap ("again"));
+		Assert.Equal ("Black", Application.loadedLevelName);
+		Assert.Equal (-800, At ("title").x);
+		Assert.True (Shown ("ing"));
+		Assert.Equal (0, Cover.idistance);
+		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (3, Player.i);
+		Assert.Equal ("3枚", Text ("gold"));
+		Assert.Same (music, O ("BackgroundMusicController"));
+		Assert.True (Music ().isPlaying);
+	}
+
+	[Fact]
+	public void J14_BackToTitle () {
+		Crash (0);
+		Time.timeScale = 0.5f;
+		Player.i = 1;
+		Assert.True (Tap ("back"));
+		Assert.Equal (GameStatus.Recverse, RorA.gameStatus);
+		Assert.Equal (0, At ("title").x);
+		Assert.False (Shown ("ing"));
+		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (3, Player.i);
+	}
+
+	[Fact]
+	public void J15_Pause () {
+		StartRun ();
+		Tap ("pause");
+		Assert.True (Shown ("pausepanel"));
+		Vector3 runner = At ("player"), camera = At ("camera");
+		int metres = Cover.idistance;
+		Host.Run (1);
+		Assert.Equal (runner, At ("player"));
+		Assert.Equal (camera, At ("camera"));
+		Assert.Equal (metres, Cover.idistance);
+		Tap ("resume");
+		Assert.False (Shown ("pausepanel"));
+		Host.Run (1);
+		Assert.True (At ("player").x > runner.x + 300);
+		Assert.Equal (metres + 5, Cover.idistance);
+	}
+
+	[Fact]
+	public void J16_Help () {
+		Tap ("help");
+		Assert.True (Shown ("helppanel"));
+		Tap ("helppanel");
+		Assert.False (Shown ("helppanel"));
+	}
+
+	[Fact]
+	public void J17_SoundToggle () {
+		Tap ("start");
+		Assert.Equal (0.4f, Music ().volume);
+		Tap ("sound");
+		AudioSource effects = C<AudioSource> ("AudioController");
+		Assert.Equal (0, Music ().volume + effects.volume);
+		Assert.Equal ("nosound", C<tk2dSprite> ("sound").spriteName);
+		Assert.Equal ("0 0 1", PlayerPrefs.GetInt ("Game_BGMusicState") + " " + PlayerPrefs.GetInt ("Game_SoundEffectState") + " " + PlayerPrefs.GetInt ("sound1"));
+		Tap ("sound");
+		Assert.Equal (0.4f, Music ().volume);
+		Assert.Equal (0.5f, effects.volume);
+		Assert.Equal ("sound", C<tk2dSprite> ("sound").spriteName);
+		Assert.Equal ("1 1 2", PlayerPrefs.GetInt ("Game_BGMusicState") + " " + PlayerPrefs.GetInt ("Game_SoundEffectState") + " " + PlayerPrefs.GetInt ("sound1"));
+	}
+
+	[Fact]
+	public void J18_ReviewFlag () {
+		PlayerPrefsController prefs = PlayerPrefsController.Instance;
+		Assert.Equal (ReviewState.Off, prefs.reviewState);
+		prefs.ChangeReviewState ();
+		prefs.ChangeReviewState ();
+		Assert.Equal (ReviewState.On, prefs.reviewState);
+		Assert.Equal (1, PlayerPrefs.GetInt ("Game_ReviewState"));
+	}
+
+	[Fact]
+	public void J19_Exit () {
+		Host.Frame ();
+		Assert.True (Tap ("exit"));
+		Assert.True (Host.quit);
+		Assert.Contains ("Umeng kill", log.ToString ());
+	}
+
+	[Fact]
+	public void J20_Share () {
+		Crash (0);
+		Tap ("share");
+		Assert.Matches ("Share: [^X|]+ \\| [^X|]+ \\| http://www.baidu.com", log.ToString ());
+	}
+
+	[Fact]
+	public void J21_AnalyticsAndFeedback () {
+		Host.Frame ();
+		Assert.Equal ("YOUR_UMENG_APP_KEY 360", Umeng.Analytics.AppKey + " " + Umeng.Analytics.ChannelId);
+		Assert.Contains ("Umeng level Game", log.ToString ());
+		Host.SendAll ("OnApplicationPause", true);
+		Host.SendAll ("OnApplicationPause", false);
+		Assert.EndsWith ("Umeng pause\nUmeng resume YOUR_UMENG_APP_KEY 360\n", log.ToString ());
+		Host.Click (50, 25);
+		Assert.Contains ("Share: XXX | XXXX | http://www.baidu.com", log.ToString ());
+		Host.Click (50, 75);
+		Assert.EndsWith ("currentActivity.ShowFeedback()\n", log.ToString ());
+	}
+}
