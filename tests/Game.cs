@@ -47,6 +47,34 @@ public abstract class Game {
 		return taken;
 	}
 
+	// The end panel in, 0.6 s after a run with under 100 coins has ended.
+	protected static void AssertEnd (int coins) {
+		Assert.Equal (new Vector3 (At ("camera").x, 0, 0), At ("end"));
+		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
+		Assert.Equal (3, Player.i);
+		Assert.False (Shown ("buttons") || Shown ("retry"));
+		Assert.Equal (coins, PlayerPrefs.GetInt ("1gold"));
+		Assert.Null (Effect ());
+		Assert.Equal ("end", Music ().clip.name);
+	}
+
+	protected static void ClearRetry () {
+		foreach (string n in new[] { "retry1", "retry2", "retry3" }) C<tk2dSprite> (n).color = new Color (1, 1, 1, 0);
+	}
+
+	// The retry panel in, just after a run with 100 coins or more has ended: its sprites (cleared
+	// before) opaque, the panel scaled up to 1.2 and back to 1.
+	protected static void AssertRetry (int coins) {
+		Assert.True (Shown ("retry"));
+		Assert.True (O ("retry").transform.localScale.x > 1);
+		Assert.Equal ("again", Effect ());
+		Assert.Equal (coins, PlayerPrefs.GetInt ("1gold"));
+		Host.Run (0.6f);
+		Assert.Equal (new Vector3 (1, 1, 1), O ("retry").transform.localScale);
+		Assert.Equal (3, C<tk2dSprite> ("retry1").color.a + C<tk2dSprite> ("retry2").color.a + C<tk2dSprite> ("retry3").color.a);
+		Assert.False (Shown ("end"));
+	}
+
 	// The runner has dropped in, start and cover are tapped: a run under way in lane 3.
 	protected static void StartRun () {
 		Host.Run (0.5f);

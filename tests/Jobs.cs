@@ -36,6 +36,7 @@ public class Jobs : Game {
 		Host.Run (1);
 		Near (-229.3f + 0.5f + 367.2f, At ("player").x);
 		Assert.Equal ("5m", Text ("distance"));
+		Assert.Equal (0, C<tk2dSprite> ("tip").color.a);
 		Assert.True (Tap ("cover"));
 		Host.Run (1);
 		Assert.Equal ("10m", Text ("distance"));
@@ -90,6 +91,7 @@ public class Jobs : Game {
 		Assert.Equal (2, Player.i);
 		Assert.Equal ("down", Effect ());
 		Assert.Equal ("personrundown", Anim ());
+		Assert.Equal (0.5f, C<AudioSource> ("AudioController").volume);
 		Assert.Equal ("buttondown", C<tk2dSprite> ("down").spriteName);
 		Host.Run (0.2f);
 		Assert.Equal ("personrun", Anim ());
@@ -113,15 +115,9 @@ public class Jobs : Game {
 		Assert.Equal ("persondie", Anim ());
 		Host.Run (1);
 		Assert.True (Shown ("end"));
-		Assert.Equal (3, Player.i);
 		Host.Run (0.6f);
 		Assert.Equal (-800, At ("player").y);
-		Assert.Equal (new Vector3 (At ("camera").x, 0, 0), At ("end"));
-		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
-		Assert.False (Shown ("buttons") || Shown ("retry"));
-		Assert.Equal (99, PlayerPrefs.GetInt ("1gold"));
-		Assert.Null (Effect ());
-		Assert.Equal ("end", Music ().clip.name);
+		AssertEnd (99);
 	}
 
 	[Fact]
@@ -136,6 +132,7 @@ public class Jobs : Game {
 	[Fact]
 	public void J08_Crash () {
 		StartRun ();
+		Tap ("down");
 		Touch ("player", "s1barrier1");
 		Assert.False (Player.playeractive || C<BoxCollider> ("up").enabled || C<BoxCollider> ("down").enabled);
 		Host.Run (0.2f);
@@ -147,34 +144,35 @@ public class Jobs : Game {
 		Assert.False (Shown ("end"));
 		Host.Run (0.1f);
 		Assert.True (Shown ("end"));
-		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
 		Host.Run (0.6f);
-		Assert.Equal ("end", Music ().clip.name);
+		AssertEnd (0);
 	}
 
 	[Fact]
 	public void J09_SectionRecycle () {
 		Host.Frame ();
 		C<tk2dSprite> ("s1coin").color = C<tk2dSprite> ("s2coin").color = C<tk2dSprite> ("s3coin").color = new Color (1, 1, 1, 0);
+		string[] placed = { "s1barrier1", "s1barrier2", "s1coin", "s2barrier1", "s2barrier2", "s2coin", "s3barrier1", "s3barrier2", "s3barrier3", "s3coin" };
+		foreach (string n in placed) O (n).transform.localPosition = new Vector3 (1000, 0, 0);
 		foreach (string s in new[] { "section1", "section2", "section3" }) {
 			float x = At (s).x;
 			Touch ("player", s);
 			Assert.Equal (x + 3072, At (s).x);
 		}
-		Assert.InRange (O ("s1barrier1").transform.localPosition.x, 100, 299);
-		Assert.InRange (O ("s1barrier2").transform.localPosition.x, -260, -101);
-		Assert.InRange (O ("s1coin").transform.localPosition.x, -250, 400);
-		Assert.InRange (O ("s2coin").transform.localPosition.x, -50, 109);
-		Assert.InRange (O ("s3coin").transform.localPosition.x, 250, 349);
-		Assert.InRange (O ("s3barrier3").transform.localPosition.x, -250, 400);
+		int[] low = { 100, -260, -250, -50, 250, -50, -50, 250, -250, 250 }, high = { 299, -101, 400, 109, 349, 109, 109, 349, 400, 349 };
+		for (int n = 0; n < placed.Length; n++) Assert.InRange (O (placed[n]).transform.localPosition.x, low[n], high[n]);
 		Assert.Equal (3, C<tk2dSprite> ("s1coin").color.a + C<tk2dSprite> ("s2coin").color.a + C<tk2dSprite> ("s3coin").color.a);
 	}
 
 	[Fact]
 	public void J10_Revive () {
-		Crash (130);
-		Host.Run (1);
-		Assert.True (Shown ("retry"));
+		StartRun ();
+		Player.igold = 130;
+		ClearRetry ();
+		Touch ("player", "s1barrier1");
+		Host.Run (2.14f);
+		AssertRetry (130);
+		Host.Run (0.4f);
 		Assert.Equal (-800, At ("player").y);
 		int metres = Cover.idistance;
 		Tap ("select");
@@ -197,11 +195,13 @@ public class Jobs : Game {
 	public void J11_Decline () {
 		StartRun ();
 		Player.igold = 100;
+		ClearRetry ();
 		Tap ("down");
 		Tap ("down");
 		Tap ("down");
-		Host.Run (1.2f);
-		Assert.True (Shown ("retry") && Shown ("buttons"));
+		Host.Run (1.04f);
+		AssertRetry (100);
+		Assert.True (Shown ("buttons"));
 		Tap ("no");
 		Assert.False (Shown ("retry") || Shown ("buttons"));
 		Host.Run (0.6f);
@@ -245,6 +245,9 @@ public class Jobs : Game {
 		Assert.Equal ("3枚", Text ("gold"));
 		Assert.Same (music, O ("BackgroundMusicController"));
 		Assert.True (Music ().isPlaying);
+		Host.Run (0.5f);
+		Assert.True (Tap ("cover"));
+		Assert.True (Shown ("score") && Shown ("buttons"));
 	}
 
 	[Fact]

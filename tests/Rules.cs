@@ -15,26 +15,20 @@ public class Rules : Game {
 		Tap ("down");
 		Assert.False (Player.playeractive);
 		Assert.Equal ("persondie", Anim ());
+		Assert.Equal ("fall", Effect ());
 		Host.Run (1.6f);
 		Assert.Equal (-800, At ("player").y);
-		Assert.True (Shown ("end"));
+		AssertEnd (0);
 	}
 
 	[Fact]
 	public void HundredCoinsShowTheRetryPanel () {
 		StartRun ();
 		Player.igold = 100;
-		C<tk2dSprite> ("retry2").color = new Color (1, 1, 1, 0);
+		ClearRetry ();
 		Tap ("up");
-		Host.Run (1.1f);
-		Assert.True (Shown ("retry"));
-		Assert.False (Shown ("end"));
-		Assert.Equal (1, C<tk2dSprite> ("retry2").color.a);
-		Assert.Equal ("again", Effect ());
-		Assert.Equal (100, PlayerPrefs.GetInt ("1gold"));
-		Assert.True (O ("retry").transform.localScale.x > 1);
-		Host.Run (0.6f);
-		Assert.Equal (new Vector3 (1, 1, 1), O ("retry").transform.localScale);
+		Host.Run (1.04f);
+		AssertRetry (100);
 	}
 
 	[Fact]
@@ -80,9 +74,12 @@ public class Rules : Game {
 		Assert.Equal (5, Music ().time);
 		EffectMusicController effects = EffectMusicController.Instance;
 		O ("camera").transform.position = new Vector3 (50, 0, -10);
+		effects.Play (title);
+		Assert.Equal (new Vector3 (50, 0, -10), At ("AudioController"));
+		O ("camera").transform.position = new Vector3 (80, 0, -10);
 		effects.PlayButtonAudio ();
 		Assert.Equal ("button_click", Effect ());
-		Assert.Equal (new Vector3 (50, 0, -10), At ("AudioController"));
+		Assert.Equal (new Vector3 (80, 0, -10), At ("AudioController"));
 		effects.Stop ();
 		Assert.Null (Effect ());
 	}

@@ -114,7 +114,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in Scripts (true))
 				if (b.started) Call (b, "Update");
 			foreach (Routine r in routines.ToArray ())
-				if (!r.done && r.frame != frame && now >= r.at - 1e-5) Resume (r);
+				if (!r.done && !r.owner.destroyed && r.frame != frame && now >= r.at - 1e-5) Resume (r);
 			routines.RemoveAll (r => r.done || r.owner.destroyed);
 		}
 
