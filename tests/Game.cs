@@ -85,6 +85,7 @@ public abstract class Game {
 	// A run that ends on a barrier, until the end panel (or, with 100 coins, the retry panel) is in.
 	protected static void Crash (int coins) {
 		StartRun ();
+		Host.Run (1);
 		Player.igold = coins;
 		Touch ("player", "s1barrier1");
 		Host.Run (2.8f);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,7 @@ public class Jobs : Game {
 		Host.Frame ();
 		Assert.Equal ("最高纪录 12", Text ("best"));
 		Assert.Equal ("累计金币 7", Text ("coins"));
+		Assert.Equal ("7枚", Text ("gold"));
 		Assert.Equal ("title", Music ().clip.name);
 		Cover.idistance = 9;
 		Tap ("start");
@@ -70,15 +72,19 @@ public class Jobs : Game {
 		Host.Frame ();
 		Assert.Equal (420, Player.speed);
 		Assert.True (Shown ("light"));
-		Assert.Equal ("bar2 2 5", C<tk2dSprite> ("bar111").spriteName + " " + C<tk2dSprite> ("bg111").spriteName + " " + C<tk2dSprite> ("bg421").spriteName);
-		Assert.Null (C<tk2dSprite> ("bar11").spriteName);
+		Assert.Equal ("bar2 2 5 2 5 bar2 2 5 2 5", Sprites ("bar111 bg111 bg121 bg211 bg221 bar311 bg311 bg321 bg411 bg421"));
+		Assert.Equal ("         ", Sprites ("bar11 bg11 bg12 bg21 bg22 bar31 bg31 bg32 bg41 bg42"));
 		Cover.idistance = 440;
 		Host.Frame ();
 		Assert.Equal (420, Player.speed);
 		Cover.idistance = 441;
 		Host.Frame ();
 		Assert.Equal (480, Player.speed);
-		Assert.Equal ("bar1 3 6", C<tk2dSprite> ("bar11").spriteName + " " + C<tk2dSprite> ("bg11").spriteName + " " + C<tk2dSprite> ("bg42").spriteName);
+		Assert.Equal ("bar1 3 6 3 6 bar1 3 6 3 6", Sprites ("bar11 bg11 bg12 bg21 bg22 bar31 bg31 bg32 bg41 bg42"));
+	}
+
+	static string Sprites (string names) {
+		return string.Join (" ", names.Split (' ').Select (n => C<tk2dSprite> (n).spriteName));
 	}
 
 	[Fact]
@@ -101,7 +107,9 @@ public class Jobs : Game {
 		Assert.Equal (3, Player.i);
 		Assert.Equal ("up", Effect ());
 		Assert.Equal ("personrunup", Anim ());
+		Assert.Equal ("buttonup", C<tk2dSprite> ("up").spriteName);
 		Host.Run (0.2f);
+		Assert.Equal ("personrun", Anim ());
 		Assert.Equal ("buttonup1", C<tk2dSprite> ("up").spriteName);
 	}
 
@@ -167,28 +175,34 @@ public class Jobs : Game {
 	[Fact]
 	public void J10_Revive () {
 		StartRun ();
+		Tap ("down");
 		Player.igold = 130;
 		ClearRetry ();
 		Touch ("player", "s1barrier1");
 		Host.Run (2.14f);
 		AssertRetry (130);
+		Assert.Equal ("personrun", Anim ());
 		Host.Run (0.4f);
 		Assert.Equal (-800, At ("player").y);
 		int metres = Cover.idistance;
 		Tap ("select");
 		Assert.Equal ("30枚", Text ("gold"));
-		Assert.Equal (0, C<tk2dSprite> ("retry1").color.a);
+		Assert.Equal (0, C<tk2dSprite> ("retry1").color.a + C<tk2dSprite> ("retry2").color.a + C<tk2dSprite> ("retry3").color.a);
 		Assert.True (Player.playeractive);
 		Assert.Equal (3, Player.i);
 		Assert.Equal (0.3f, C<tk2dSprite> ("player").color.a);
 		Host.Run (0.6f);
 		Assert.Equal (240, At ("player").y);
-		Assert.Equal (metres + 3, Cover.idistance);
+		Assert.Equal ((metres + 3) + "m", Text ("distance"));
 		Assert.False (Touch ("player", "s2barrier1"));
 		Assert.True (Player.playeractive);
 		Host.Run (2.4f);
 		Assert.Equal (1, C<tk2dSprite> ("player").color.a);
 		Assert.True (C<BoxCollider> ("s2barrier1").enabled);
+		Touch ("player", "s2barrier1");
+		metres = Cover.idistance;
+		Host.Run (1);
+		Assert.Equal (metres, Cover.idistance);
 	}
 
 	[Fact]
@@ -217,7 +231,7 @@ public class Jobs : Game {
 		Crash (0);
 		Cover.idistance = 12;
 		Host.Frame ();
-		Assert.Equal ("1:    12|2:    0|3:    0", Text ("top1") + "|" + Text ("top2") + "|" + Text ("top3"));
+		Assert.Equal ("1:    12|2:    5|3:    0", Text ("top1") + "|" + Text ("top2") + "|" + Text ("top3"));
 		Assert.True (Shown ("banner") && Shown ("particle"));
 		Assert.Equal (12, PlayerPrefs.GetInt ("2high"));
 		Assert.Equal (12, PlayerPrefs.GetInt ("score"));
@@ -255,6 +269,7 @@ public class Jobs : Game {
 		Crash (0);
 		Time.timeScale = 0.5f;
 		Player.i = 1;
+		RorA.gameStatus = GameStatus.Again;
 		Assert.True (Tap ("back"));
 		Assert.Equal (GameStatus.Recverse, RorA.gameStatus);
 		Assert.Equal (0, At ("title").x);
@@ -309,6 +324,7 @@ public class Jobs : Game {
 	public void J18_ReviewFlag () {
 		PlayerPrefsController prefs = PlayerPrefsController.Instance;
 		Assert.Equal (ReviewState.Off, prefs.reviewState);
+		Assert.True (PlayerPrefs.HasKey ("Game_BGMusicState") && PlayerPrefs.HasKey ("Game_SoundEffectState") && PlayerPrefs.HasKey ("Game_ReviewState"));
 		prefs.ChangeReviewState ();
 		prefs.ChangeReviewState ();
 		Assert.Equal (ReviewState.On, prefs.reviewState);
@@ -332,6 +348,7 @@ public class Jobs : Game {
 
 	[Fact]
 	public void J21_AnalyticsAndFeedback () {
+		Assert.StartsWith ("Umeng resume", log.ToString ());
 		Host.Frame ();
 		Assert.Equal ("YOUR_UMENG_APP_KEY 360", Umeng.Analytics.AppKey + " " + Umeng.Analytics.ChannelId);
 		Assert.Contains ("Umeng level Game", log.ToString ());

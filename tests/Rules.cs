@@ -6,6 +6,7 @@ public class Rules : Game {
 	[Fact]
 	public void LanesEndBelowTheBottomOneOnly () {
 		StartRun ();
+		Player.igold = 5;
 		Tap ("down");
 		Tap ("down");
 		Tap ("up");
@@ -18,7 +19,7 @@ public class Rules : Game {
 		Assert.Equal ("fall", Effect ());
 		Host.Run (1.6f);
 		Assert.Equal (-800, At ("player").y);
-		AssertEnd (0);
+		AssertEnd (5);
 	}
 
 	[Fact]
@@ -34,9 +35,9 @@ public class Rules : Game {
 	[Fact]
 	public void LaneStepGrowsAt220And450 () {
 		StartRun ();
-		int[] steps = { 19, 19, 21 };
-		int[] metres = { 220, 449, 450 };
-		for (int n = 0; n < 3; n++) {
+		int[] steps = { 19, 19, 21, 21 };
+		int[] metres = { 220, 449, 450, 450 };
+		for (int n = 0; n < 4; n++) {
 			Cover.idistance = metres[n];
 			float x = At ("player").x;
 			Tap (n % 2 == 0 ? "down" : "up");
@@ -50,24 +51,26 @@ public class Rules : Game {
 		PlayerPrefs.SetInt ("2mid", 5);
 		PlayerPrefs.SetInt ("2low", 2);
 		Crash (0);
-		int[] runs = { 10, 5, 2, 3, 7 };
-		string[] tops = { "10 5 2", "10 5 2", "10 5 2", "10 5 3", "10 7 5" };
+		int[] runs = { 10, 5, 2, 3, 7, 11 };
+		string[] tops = { "10 5 2", "10 5 2", "10 5 2", "10 5 3", "10 7 5", "11 10 7" };
 		for (int n = 0; n < runs.Length; n++) {
 			Cover.idistance = runs[n];
 			Host.Frame ();
 			Assert.Equal (tops[n], PlayerPrefs.GetInt ("2high") + " " + PlayerPrefs.GetInt ("2mid") + " " + PlayerPrefs.GetInt ("2low"));
+			Assert.Equal (n == 5, Shown ("banner"));
 		}
-		Assert.False (Shown ("banner"));
 	}
 
 	[Fact]
 	public void MusicAndEffectControllers () {
 		PlayerPrefs.SetInt ("Game_BGMusicState", 0);
+		PlayerPrefs.SetInt ("Game_SoundEffectState", 1);
 		Host.Frame ();
 		Assert.Equal (0, Music ().volume);
 		Tap ("start");
 		Tap ("sound");
 		Assert.Equal (0.3f, Music ().volume);
+		Assert.Equal (0, C<AudioSource> ("AudioController").volume);
 		AudioClip title = Music ().clip;
 		Music ().time = 5;
 		BackgroundMusicController.Instance.Play (title);
