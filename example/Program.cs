@@ -54,8 +54,8 @@ static class Program {
 			+ ", lane " + Player.i + ", camera x " + Host.Find ("camera").transform.position.x.ToString ("F1") + ", title x " + Host.Find ("title").transform.position.x
 			+ (Time.timeScale == 0 ? ", paused" : ""));
 		Console.WriteLine ("shown: " + string.Join (" ", panels.Where (n => Host.Find (n).activeInHierarchy)));
-		Console.WriteLine ("texts: " + string.Join (" | ", Host.objects.Where (g => g.activeInHierarchy && g.GetComponent<tk2dTextMesh> () != null && g.GetComponent<tk2dTextMesh> ().text != "")
-			.Select (g => g.GetComponent<tk2dTextMesh> ().text)));
+		Console.WriteLine ("texts: " + string.Join (" | ", Host.objects.Where (g => g.activeInHierarchy).Select (g => g.GetComponent<tk2dTextMesh> ())
+			.Where (t => t != null && t.text != "").Select (t => t.text)));
 		Console.WriteLine ("music: " + Sound ("BackgroundMusicController", false) + "; last effect: " + Sound ("AudioController", true));
 	}
 

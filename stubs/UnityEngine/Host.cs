@@ -148,21 +148,24 @@ namespace UnityEngine {
 			r.at = now + (w == null ? 0 : w.seconds);
 		}
 
-		// A tap: OnMouseUpAsButton, only while the object is shown and its collider is on.
-		public static bool Tap (GameObject g) {
+		// An object takes taps and triggers only while it is shown and its collider is on.
+		static bool Collides (GameObject g) {
 			Collider c = g.GetComponent<Collider> ();
-			if (!g.activeInHierarchy || c == null || !c.enabled) return false;
+			return g.activeInHierarchy && c != null && c.enabled;
+		}
+
+		public static bool Tap (GameObject g) {
+			if (!Collides (g)) return false;
 			Send (g, "OnMouseUpAsButton");
 			return true;
 		}
 
-		// Trigger enter or exit between two objects, to each side, while both can collide.
+		// Trigger enter or exit between two objects, to each side.
 		public static bool Trigger (GameObject a, GameObject b, bool enter) {
-			Collider ca = a.GetComponent<Collider> (), cb = b.GetComponent<Collider> ();
-			if (!a.activeInHierarchy || !b.activeInHierarchy || ca == null || cb == null || !ca.enabled || !cb.enabled) return false;
+			if (!Collides (a) || !Collides (b)) return false;
 			string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
-			Send (a, message, cb);
-			Send (b, message, ca);
+			Send (a, message, b.GetComponent<Collider> ());
+			Send (b, message, a.GetComponent<Collider> ());
 			return true;
 		}
 
