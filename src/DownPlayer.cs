@@ -36,8 +36,8 @@ public class DownPlayer : MonoBehaviour {
 				iTween.MoveTo(player.gameObject,new Vector3(player.gameObject.transform.position.x+21,player.gameObject.transform.position.y-180,player.gameObject.transform.position.z),0.01f);
 			}
 		}
-		// The animation and the sound run on every tap, even when the run is not active. Only the
-		// move depends on playeractive.
+		// The sound and the lane animation run on every tap, even when the run is not active. The
+		// move, and the return to running in Change, depend on playeractive.
 		StartCoroutine ("Change");
 		// Player.i holds the lane index, 3 at the start. This button takes it down, and anything
 		// below 1 means the runner has left the lanes.
@@ -53,7 +53,8 @@ public class DownPlayer : MonoBehaviour {
 		player.GetComponent<tk2dSpriteAnimator>().Play("personrundown");
 		GetComponent<tk2dSprite> ().SetSprite ("buttondown");
 		yield return new WaitForSeconds (0.2f);
-		player.GetComponent<tk2dSpriteAnimator>().Play("personrun");
+		// A fall or a crash in the meantime has ended the run; its death animation stays.
+		if (Player.playeractive) player.GetComponent<tk2dSpriteAnimator>().Play("personrun");
 		GetComponent<tk2dSprite> ().SetSprite ("buttondown1");
 	}
 		
@@ -83,6 +84,8 @@ public class DownPlayer : MonoBehaviour {
 			BackgroundMusicController.Instance.Play (musicend);
 		}
 		if (Player.igold>=100) {
+			// Running again for a revive, as in Player.Die.
+			player.GetComponent<tk2dSpriteAnimator>().Play("personrun");
 			PlayerPrefs.SetInt("1gold",Player.igold);
 			EffectMusicController.Instance.Play(musicagain);
 			again.gameObject.SetActive(true);

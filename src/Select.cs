@@ -29,6 +29,8 @@ public class Select : MonoBehaviour {
 	/// A revive costs 100 coins, hides the backgrounds and gives three seconds without collisions.
 	/// </summary>
 	void OnMouseUpAsButton(){
+		// The panel stays active, only transparent, so it takes no tap during a run or without 100 coins.
+		if (Player.playeractive || Player.igold<100) return;
 		Player.igold-=100;
 		gold.text =Player.igold.ToString()+"枚";
 		bg.GetComponent <tk2dSprite >().color =new Color(1,1,1,0);

@@ -4,9 +4,14 @@ public class SoundAll : MonoBehaviour {
 	/// <summary>
 	/// Static, so all instances share one count; odd means muted, even means sound.
 	/// </summary>
-	public static int i=PlayerPrefs.GetInt("sound1");
+	public static int i;
 
 	public GameObject tk2dcamera;
+
+	// Read here, as the engine takes no prefs calls from a field initializer.
+	void Awake () {
+		i=PlayerPrefs.GetInt("sound1");
+	}
 
 	void Update () {
 		if (i%2==1)

@@ -47,7 +47,8 @@ public class UpPlayer : MonoBehaviour {
 		player.GetComponent<tk2dSpriteAnimator>().Play("personrunup");
 		GetComponent<tk2dSprite> ().SetSprite ("buttonup");
 		yield return new WaitForSeconds (0.2f);
-		player.GetComponent<tk2dSpriteAnimator>().Play("personrun");
+		// A fall or a crash in the meantime has ended the run; its death animation stays.
+		if (Player.playeractive) player.GetComponent<tk2dSpriteAnimator>().Play("personrun");
 		GetComponent<tk2dSprite> ().SetSprite ("buttonup1");
 	}
 	
@@ -75,6 +76,8 @@ public class UpPlayer : MonoBehaviour {
 			BackgroundMusicController.Instance.Play (musicend);
 		}
 		if (Player.igold>=100) {
+			// Running again for a revive, as in Player.Die.
+			player.GetComponent<tk2dSpriteAnimator>().Play("personrun");
 			PlayerPrefs.SetInt("1gold",Player.igold);
 			EffectMusicController.Instance.Play(musicagain);
 			again.gameObject.SetActive(true);

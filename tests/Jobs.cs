@@ -122,6 +122,7 @@ public class Jobs : Game {
 		Assert.False (Player.playeractive || C<BoxCollider> ("up").enabled || C<BoxCollider> ("down").enabled);
 		Assert.Equal ("persondie", Anim ());
 		Host.Run (1);
+		Assert.Equal ("persondie", Anim ());
 		Assert.True (Shown ("end"));
 		Host.Run (0.6f);
 		Assert.Equal (-800, At ("player").y);
@@ -186,6 +187,7 @@ public class Jobs : Game {
 		Assert.Equal (-800, At ("player").y);
 		int metres = Cover.idistance;
 		Tap ("select");
+		Tap ("select");
 		Assert.Equal ("30枚", Text ("gold"));
 		Assert.Equal (0, C<tk2dSprite> ("retry1").color.a + C<tk2dSprite> ("retry2").color.a + C<tk2dSprite> ("retry3").color.a);
 		Assert.True (Player.playeractive);
@@ -203,6 +205,8 @@ public class Jobs : Game {
 		metres = Cover.idistance;
 		Host.Run (1);
 		Assert.Equal (metres, Cover.idistance);
+		Tap ("select");
+		Assert.Equal (30, Player.igold);
 	}
 
 	[Fact]
@@ -306,18 +310,19 @@ public class Jobs : Game {
 
 	[Fact]
 	public void J17_SoundToggle () {
+		PlayerPrefs.SetInt ("sound1", 2);
 		Tap ("start");
 		Assert.Equal (0.4f, Music ().volume);
 		Tap ("sound");
 		AudioSource effects = C<AudioSource> ("AudioController");
 		Assert.Equal (0, Music ().volume + effects.volume);
 		Assert.Equal ("nosound", C<tk2dSprite> ("sound").spriteName);
-		Assert.Equal ("0 0 1", PlayerPrefs.GetInt ("Game_BGMusicState") + " " + PlayerPrefs.GetInt ("Game_SoundEffectState") + " " + PlayerPrefs.GetInt ("sound1"));
+		Assert.Equal ("0 0 3", PlayerPrefs.GetInt ("Game_BGMusicState") + " " + PlayerPrefs.GetInt ("Game_SoundEffectState") + " " + PlayerPrefs.GetInt ("sound1"));
 		Tap ("sound");
 		Assert.Equal (0.4f, Music ().volume);
 		Assert.Equal (0.5f, effects.volume);
 		Assert.Equal ("sound", C<tk2dSprite> ("sound").spriteName);
-		Assert.Equal ("1 1 2", PlayerPrefs.GetInt ("Game_BGMusicState") + " " + PlayerPrefs.GetInt ("Game_SoundEffectState") + " " + PlayerPrefs.GetInt ("sound1"));
+		Assert.Equal ("1 1 4", PlayerPrefs.GetInt ("Game_BGMusicState") + " " + PlayerPrefs.GetInt ("Game_SoundEffectState") + " " + PlayerPrefs.GetInt ("sound1"));
 	}
 
 	[Fact]

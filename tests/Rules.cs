@@ -18,6 +18,7 @@ public class Rules : Game {
 		Assert.Equal ("persondie", Anim ());
 		Assert.Equal ("fall", Effect ());
 		Host.Run (1.6f);
+		Assert.Equal ("persondie", Anim ());
 		Assert.Equal (-800, At ("player").y);
 		AssertEnd (5);
 	}
@@ -30,6 +31,7 @@ public class Rules : Game {
 		Tap ("up");
 		Host.Run (1.04f);
 		AssertRetry (100);
+		Assert.Equal ("personrun", Anim ());
 	}
 
 	[Fact]
