@@ -51,7 +51,7 @@ static class Program {
 		}
 		GameObject p = Host.Find ("player");
 		Console.WriteLine ("runner at " + p.transform.position + " " + p.GetComponent<tk2dSpriteAnimator> ().clip + " alpha " + p.GetComponent<tk2dSprite> ().color.a
-			+ ", lane " + Player.i + ", camera x " + Host.Find ("camera").transform.position.x.ToString ("F1") + ", title x " + Host.Find ("title").transform.position.x
+			+ ", lane " + Player.lane + ", camera x " + Host.Find ("camera").transform.position.x.ToString ("F1") + ", title x " + Host.Find ("title").transform.position.x
 			+ (Time.timeScale == 0 ? ", paused" : ""));
 		Console.WriteLine ("shown: " + string.Join (" ", panels.Where (n => Host.Find (n).activeInHierarchy)));
 		Console.WriteLine ("texts: " + string.Join (" | ", Host.objects.Where (g => g.activeInHierarchy).Select (g => g.GetComponent<tk2dTextMesh> ())

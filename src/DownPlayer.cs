@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Down-lane button. Each tap moves the runner 180 down and counts Player.i down; dropping below
+/// Down-lane button. Each tap moves the runner 180 down and counts Player.lane down; dropping below
 /// lane 1 ends the run.
 /// </summary>
 public class DownPlayer : MonoBehaviour {
@@ -39,10 +39,10 @@ public class DownPlayer : MonoBehaviour {
 		// The sound and the lane animation run on every tap, even when the run is not active. The
 		// move, and the return to running in Change, depend on playeractive.
 		StartCoroutine ("Change");
-		// Player.i holds the lane index, 3 at the start. This button takes it down, and anything
+		// Player.lane is 3, the top lane, at the start. This button takes it down, and anything
 		// below 1 means the runner has left the lanes.
-		Player.i-=1;
-		if (Player.i<1) {
+		Player.lane-=1;
+		if (Player.lane<1) {
 			EffectMusicController.Instance.Play (musicfall);
 			StartCoroutine ("Downer");
 		}
@@ -76,7 +76,7 @@ public class DownPlayer : MonoBehaviour {
 			end.gameObject.SetActive (true);
 			iTween.MoveTo (end.gameObject, iTween.Hash ("position", new Vector3 (tk2dcamera.gameObject.transform.position.x, 0, end.gameObject.transform.position.z), "time", 0.6f, "easetype", iTween.EaseType.linear));
 			// Resets the lane index for the next run, because the static keeps its value.
-			Player.i = 3;
+			Player.lane = 3;
 			yield return new WaitForSeconds (0.6f);
 			button.gameObject.SetActive (false);
 			PlayerPrefs.SetInt ("1gold", Player.igold);

@@ -12,7 +12,7 @@ public class Player : MonoBehaviour {
 	public static bool playeractive = false;
 	public tk2dTextMesh gold;
 	public static int igold=0;
-	public static int i = 3;
+	public static int lane = 3;
 	public tk2dSprite bar11,bg11,bg12,bg21,bg22;
 	public tk2dSprite bar31,bg31,bg32,bg41,bg42;
 	public tk2dSprite bar111,bg111,bg121,bg211,bg221;
@@ -112,7 +112,7 @@ public class Player : MonoBehaviour {
 			thisdistance.text=Cover.idistance+" m";
 			end.gameObject.SetActive(true);
 			iTween.MoveTo(end.gameObject,iTween.Hash("position",new Vector3(tk2dcamera.gameObject.transform.position.x,0,end.gameObject.transform.position.z),"time",0.6f,"easetype",iTween.EaseType.linear));
-			i=3;
+			lane=3;
 			yield return new WaitForSeconds (0.6f);
 			button.gameObject.SetActive(false);
 			PlayerPrefs.SetInt("1gold",igold);

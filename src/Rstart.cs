@@ -13,6 +13,6 @@ public class Rstart : MonoBehaviour {
 		Application.LoadLevel("Black");
 		// Time scale is global, so a pause set before the load would carry over.
 		Time.timeScale=1;
-		Player.i=3;
+		Player.lane=3;
 		}
 }

@@ -44,7 +44,7 @@ public class Select : MonoBehaviour {
 		iTween.MoveTo (player.gameObject, iTween.Hash ("position", new Vector3 (transform.position.x + 20, 240, -1), "time", 0.6f, "easetype", iTween.EaseType.linear));
 
 
-		Player.i=3;
+		Player.lane=3;
 		Player.playeractive =true;
 		player.GetComponent <tk2dSprite >().color =new Color(1,1,1,0.3f);
 		// After 3 seconds, NewLife restores full opacity and turns barrier collisions back on.

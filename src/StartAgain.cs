@@ -13,7 +13,7 @@ public class StartAgain : MonoBehaviour {
 		RorA.gameStatus =GameStatus.Again;
 		Application.LoadLevel("Black");
 		Time.timeScale=1;
-		Player.i=3;
+		Player.lane=3;
 		// Clears the distance so the new run counts from zero.
 		Cover.idistance =0;
 	}

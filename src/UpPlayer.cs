@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Up-lane button, the mirror of DownPlayer. It moves the runner 180 up and counts Player.i up;
+/// Up-lane button, the mirror of DownPlayer. It moves the runner 180 up and counts Player.lane up;
 /// going above 3 ends the run.
 /// </summary>
 public class UpPlayer : MonoBehaviour {
@@ -36,8 +36,8 @@ public class UpPlayer : MonoBehaviour {
 		}
 		StartCoroutine ("Change");
 		// Lane index 3 is the top lane, so any tap from 3 that makes it 4 sends the run to Upper.
-		Player.i+=1;
-		if (Player.i>3) {			
+		Player.lane+=1;
+		if (Player.lane>3) {			
 			StartCoroutine ("Upper");
 			EffectMusicController.Instance.Play (musicfall);
 		}
@@ -68,7 +68,7 @@ public class UpPlayer : MonoBehaviour {
 			end.gameObject.SetActive (true);
 			iTween.MoveTo (end.gameObject, iTween.Hash ("position", new Vector3(tk2dcamera.gameObject.transform.position.x,0,end.gameObject.transform.position.z), "time", 0.6f, "easetype", iTween.EaseType.linear));
 			// Puts the lane index back to the top lane for the next run.
-			Player.i = 3;
+			Player.lane = 3;
 			yield return new WaitForSeconds (0.6f);
 			button.gameObject.SetActive (false);
 			PlayerPrefs.SetInt ("1gold", Player.igold);

@@ -15,7 +15,7 @@ public abstract class Game {
 		Host.Reset ();
 		Player.playeractive = false;
 		Player.speed = Player.igold = Cover.idistance = SoundAll.i = 0;
-		Player.i = 3;
+		Player.lane = 3;
 		RorA.gameStatus = GameStatus.Recverse;
 		typeof (PlayerPrefsController).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 		Umeng.Analytics.AppKey = Umeng.Analytics.ChannelId = null;
@@ -51,7 +51,7 @@ public abstract class Game {
 	protected static void AssertEnd (int coins) {
 		Assert.Equal (new Vector3 (At ("camera").x, 0, 0), At ("end"));
 		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
-		Assert.Equal (3, Player.i);
+		Assert.Equal (3, Player.lane);
 		Assert.False (Shown ("buttons") || Shown ("retry"));
 		Assert.Equal (coins, PlayerPrefs.GetInt ("1gold"));
 		Assert.Null (Effect ());

@@ -94,7 +94,7 @@ public class Jobs : Game {
 		Tap ("down");
 		Assert.Equal (p.x + 17, At ("player").x);
 		Assert.Equal (60, At ("player").y);
-		Assert.Equal (2, Player.i);
+		Assert.Equal (2, Player.lane);
 		Assert.Equal ("down", Effect ());
 		Assert.Equal ("personrundown", Anim ());
 		Assert.Equal (0.5f, C<AudioSource> ("AudioController").volume);
@@ -104,7 +104,7 @@ public class Jobs : Game {
 		Assert.Equal ("buttondown1", C<tk2dSprite> ("down").spriteName);
 		Tap ("up");
 		Assert.Equal (240, At ("player").y);
-		Assert.Equal (3, Player.i);
+		Assert.Equal (3, Player.lane);
 		Assert.Equal ("up", Effect ());
 		Assert.Equal ("personrunup", Anim ());
 		Assert.Equal ("buttonup", C<tk2dSprite> ("up").spriteName);
@@ -191,7 +191,7 @@ public class Jobs : Game {
 		Assert.Equal ("30枚", Text ("gold"));
 		Assert.Equal (0, C<tk2dSprite> ("retry1").color.a + C<tk2dSprite> ("retry2").color.a + C<tk2dSprite> ("retry3").color.a);
 		Assert.True (Player.playeractive);
-		Assert.Equal (3, Player.i);
+		Assert.Equal (3, Player.lane);
 		Assert.Equal (0.3f, C<tk2dSprite> ("player").color.a);
 		Host.Run (0.6f);
 		Assert.Equal (240, At ("player").y);
@@ -225,7 +225,7 @@ public class Jobs : Game {
 		Host.Run (0.6f);
 		Assert.Equal (new Vector3 (At ("camera").x, 0, 0), At ("end"));
 		Assert.Equal (Cover.idistance + " m", Text ("enddistance"));
-		Assert.Equal (3, Player.i);
+		Assert.Equal (3, Player.lane);
 		Assert.Equal (100, PlayerPrefs.GetInt ("1gold"));
 		Assert.Equal ("end", Music ().clip.name);
 	}
@@ -252,14 +252,14 @@ public class Jobs : Game {
 		Host.Run (0.6f);
 		GameObject music = O ("BackgroundMusicController");
 		Time.timeScale = 0.5f;
-		Player.i = 1;
+		Player.lane = 1;
 		Assert.True (Tap ("again"));
 		Assert.Equal ("Black", Application.loadedLevelName);
 		Assert.Equal (-800, At ("title").x);
 		Assert.True (Shown ("ing"));
 		Assert.Equal (0, Cover.idistance);
 		Assert.Equal (1, Time.timeScale);
-		Assert.Equal (3, Player.i);
+		Assert.Equal (3, Player.lane);
 		Assert.Equal ("3枚", Text ("gold"));
 		Assert.Same (music, O ("BackgroundMusicController"));
 		Assert.True (Music ().isPlaying);
@@ -272,14 +272,14 @@ public class Jobs : Game {
 	public void J14_BackToTitle () {
 		Crash (0);
 		Time.timeScale = 0.5f;
-		Player.i = 1;
+		Player.lane = 1;
 		RorA.gameStatus = GameStatus.Again;
 		Assert.True (Tap ("back"));
 		Assert.Equal (GameStatus.Recverse, RorA.gameStatus);
 		Assert.Equal (0, At ("title").x);
 		Assert.False (Shown ("ing"));
 		Assert.Equal (1, Time.timeScale);
-		Assert.Equal (3, Player.i);
+		Assert.Equal (3, Player.lane);
 	}
 
 	[Fact]

@@ -11,7 +11,7 @@ public class Rules : Game {
 		Tap ("down");
 		Tap ("up");
 		Tap ("down");
-		Assert.Equal (1, Player.i);
+		Assert.Equal (1, Player.lane);
 		Assert.True (Player.playeractive);
 		Tap ("down");
 		Assert.False (Player.playeractive);
