@@ -4,34 +4,34 @@ public class SoundAll : MonoBehaviour {
 	/// <summary>
 	/// Static, so all instances share one count; odd means muted, even means sound.
 	/// </summary>
-	public static int i;
+	public static int taps;
 
 	public GameObject tk2dcamera;
 
 	// Read here, as the engine takes no prefs calls from a field initializer.
 	void Awake () {
-		i=PlayerPrefs.GetInt("sound1");
+		taps=PlayerPrefs.GetInt("sound1");
 	}
 
 	void Update () {
-		if (i%2==1)
+		if (taps%2==1)
 		{
 			gameObject.GetComponent<tk2dSprite> ().SetSprite ("nosound");
 			
 		}
-		if (i%2==0)
+		if (taps%2==0)
 		{
 			gameObject.GetComponent<tk2dSprite> ().SetSprite ("sound");
 			
 		}
 
 		// Saved every frame so the parity survives a restart.
-		PlayerPrefs.SetInt("sound1",i);
+		PlayerPrefs.SetInt("sound1",taps);
 	}
 	
 	void  OnMouseUpAsButton()
 	{
-		i=i+1;
+		taps=taps+1;
 
 		// Both states flip together, matching the single parity-driven icon.
 		PlayerPrefsController.Instance.ChangeBgMusicState ();

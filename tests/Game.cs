@@ -14,7 +14,7 @@ public abstract class Game {
 	protected Game () {
 		Host.Reset ();
 		Player.playeractive = false;
-		Player.speed = Player.igold = Cover.idistance = SoundAll.i = 0;
+		Player.speed = Player.igold = Cover.idistance = SoundAll.taps = 0;
 		Player.lane = 3;
 		RorA.gameStatus = GameStatus.Recverse;
 		typeof (PlayerPrefsController).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
