@@ -15,7 +15,7 @@ public class Award : MonoBehaviour {
 	
 	public void RandomPipePosition() {
 		// The float range gives any x from -250 to 400.
-		float orginInterval =Random.Range(-250f,400f);
-		gameObject.transform.localPosition = new Vector3(orginInterval,transform.localPosition.y ,transform.localPosition.z);
+		float x =Random.Range(-250f,400f);
+		gameObject.transform.localPosition = new Vector3(x,transform.localPosition.y ,transform.localPosition.z);
 	}
 }

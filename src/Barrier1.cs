@@ -11,7 +11,7 @@ public class Barrier1 : MonoBehaviour {
 	
 	public void RandomPipePosition() {
  // The int overload excludes the maximum, so x is 100 to 299.
- int orginInterval =Random.Range(100,300);
-		gameObject.transform.localPosition = new Vector3(orginInterval,transform.localPosition.y ,transform.localPosition.z);
+ int x =Random.Range(100,300);
+		gameObject.transform.localPosition = new Vector3(x,transform.localPosition.y ,transform.localPosition.z);
 	}
 }

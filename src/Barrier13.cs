@@ -11,7 +11,7 @@ public class Barrier13 : MonoBehaviour {
 	
 	public void RandomPipePosition() {
 		// The int overload excludes the maximum, so x is -50 to 109.
-		int orginInterval =Random.Range(-50,110);
-		gameObject.transform.localPosition = new Vector3(orginInterval,transform.localPosition.y ,transform.localPosition.z);
+		int x =Random.Range(-50,110);
+		gameObject.transform.localPosition = new Vector3(x,transform.localPosition.y ,transform.localPosition.z);
 	}
 }

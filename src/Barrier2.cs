@@ -11,7 +11,7 @@ public class Barrier2 : MonoBehaviour {
 	
 	public void RandomPipePosition() {
 		// The int overload excludes the maximum, so x is -260 to -101.
-		int orginInterval =Random.Range(-260,-100);
-		gameObject.transform.localPosition = new Vector3(orginInterval,transform.localPosition.y ,transform.localPosition.z);
+		int x =Random.Range(-260,-100);
+		gameObject.transform.localPosition = new Vector3(x,transform.localPosition.y ,transform.localPosition.z);
 	}
 }

@@ -11,7 +11,7 @@ public class Barrier23 : MonoBehaviour {
 	
 	public void RandomPipePosition() {
 		// The int overload excludes the maximum, so x is 250 to 349.
-		int orginInterval =Random.Range(250,350);
-		gameObject.transform.localPosition = new Vector3(orginInterval,transform.localPosition.y ,transform.localPosition.z);
+		int x =Random.Range(250,350);
+		gameObject.transform.localPosition = new Vector3(x,transform.localPosition.y ,transform.localPosition.z);
 	}
 }

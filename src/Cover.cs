@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Start screen for a run. Tapping it starts play, the music and the distance counter, and it takes
-/// only one tap because b turns false.
+/// only one tap because ready turns false.
 /// </summary>
 public class Cover : MonoBehaviour {
 
@@ -16,8 +16,8 @@ public class Cover : MonoBehaviour {
 	public GameObject tip,player,button,score;
 	public tk2dTextMesh distance;
 	public tk2dSprite help;
-	float a=1f;
-	bool b=true;
+	float alpha=1f;
+	bool ready=true;
 
 	void Start () {
 		// The tap collider stays off until the runner has dropped to y 242 or below, so an early
@@ -38,7 +38,7 @@ public class Cover : MonoBehaviour {
 	}
 
 	void OnMouseUpAsButton(){
-		if (b) {
+		if (ready) {
 			Player.playeractive=true;
 			BackgroundMusicController.Instance.Play(musicing);
 			button.gameObject.SetActive(true);
@@ -53,7 +53,7 @@ public class Cover : MonoBehaviour {
 			if (Player.playeractive==true) {
 			StartCoroutine ("Distance");
 			}
-			b=false;
+			ready=false;
 		}
 	}
 	
@@ -72,13 +72,13 @@ public class Cover : MonoBehaviour {
 	/// </summary>
 	IEnumerator TipColor () {//准备图片渐消的函数
 		while(true){
-			if(a<0.01){
+			if(alpha<0.01){
 				yield return new WaitForSeconds (0.8f);
-				a=1f;
+				alpha=1f;
 			}
-			a-=0.02f;
+			alpha-=0.02f;
 			yield return new WaitForSeconds (0.01f);
-			tip.gameObject.GetComponent<tk2dSprite>().color=new Color(1,1,1,a);
+			tip.gameObject.GetComponent<tk2dSprite>().color=new Color(1,1,1,alpha);
 			yield return new WaitForSeconds (0.01f);
 		}
 	}

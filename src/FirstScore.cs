@@ -12,16 +12,16 @@ public class FirstScore : MonoBehaviour {
 	void Update () {
 
 			// Runs every frame, so the stored best follows Cover.idistance during a run.
-			int i=PlayerPrefs.GetInt("score");
+			int best=PlayerPrefs.GetInt("score");
 
-			if (Cover.idistance>i)
+			if (Cover.idistance>best)
 			{
-				i=Cover.idistance;
+				best=Cover.idistance;
 			}
 
-			PlayerPrefs.SetInt("score",i);
+			PlayerPrefs.SetInt("score",best);
 			
-			gameObject.GetComponent<tk2dTextMesh> ().text = "最高纪录 "+i;
+			gameObject.GetComponent<tk2dTextMesh> ().text = "最高纪录 "+best;
 
 	}
 
@@ -30,15 +30,15 @@ public class FirstScore : MonoBehaviour {
 	/// </summary>
 	public void UpdateScore(int nowscore)
 	{
-		int i=PlayerPrefs.GetInt("score");
+		int best=PlayerPrefs.GetInt("score");
 		
-		if (nowscore>i)
+		if (nowscore>best)
 		{
-			i=nowscore;
+			best=nowscore;
 		}
 		
-		PlayerPrefs.SetInt("score",i);
+		PlayerPrefs.SetInt("score",best);
 		
-		gameObject.GetComponent<tk2dTextMesh> ().text = "最高纪录 "+i;
+		gameObject.GetComponent<tk2dTextMesh> ().text = "最高纪录 "+best;
 	}
 }

@@ -5,15 +5,15 @@ public class FollowPlayer : MonoBehaviour {
 	public GameObject cloud1;
 	public GameObject cloud2;
 	public GameObject cloud3;
-	private int  i; 
+	private int  speed; 
 		void Start () {
 		UmengController.Instance.InitUmeng();
 	}
 	void Update () {
 		if(Player.playeractive){
-			i=Player.speed;
+			speed=Player.speed;
 			// Moves right at the player's speed in units per second.
-			transform.Translate(Vector3.right *i *Time.deltaTime);
+			transform.Translate(Vector3.right *speed *Time.deltaTime);
 			
 			
 			// Nearer clouds drift faster, at 160, 80 and 50 units per second, which gives
@@ -23,7 +23,7 @@ public class FollowPlayer : MonoBehaviour {
 			cloud3.transform.Translate(Vector3.left *50 *Time.deltaTime);
 		}
 		if(!Player.playeractive){
-			i=0;
+			speed=0;
 			transform.position =new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z);
 			}
 	}
