@@ -76,8 +76,7 @@ public class BackgroundMusicController : MonoBehaviour
 	
 		public void ChangePositionAndLoud ()
 		{
-				GameObject temp = GameObject.FindGameObjectWithTag ("MainCamera");
-				gameObject.transform.position = temp.transform.position;
+				gameObject.transform.position = GameObject.FindGameObjectWithTag ("MainCamera").transform.position;
 		
 				// When the music is off the volume is left alone, and CheckBGMusicState keeps it
 				// at 0.
@@ -94,8 +93,7 @@ public class BackgroundMusicController : MonoBehaviour
 	
 		public void ChangePosition ()
 		{
-				GameObject temp = GameObject.FindGameObjectWithTag ("MainCamera");
-				gameObject.transform.position = temp.transform.position;
+				gameObject.transform.position = GameObject.FindGameObjectWithTag ("MainCamera").transform.position;
 		}
 	
 		public void CheckBGMusicState ()

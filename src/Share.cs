@@ -15,10 +15,7 @@ public class Share : MonoBehaviour {
 	
 	void OnMouseUpAsButton()
 	{
-        string _txtContent = null;
-
-        _txtContent = "我已助绝命火柴人跑过蓝天，跑出火烧云，跑进夜晚，你也可以的，一起吧。";
         // Title, body text and link are handed to the shared ShareSDK wrapper.
-        ShareController.Instance.ShareSDKShare("绝命火柴人 ", _txtContent, "http://www.baidu.com");
+        ShareController.Instance.ShareSDKShare("绝命火柴人 ", "我已助绝命火柴人跑过蓝天，跑出火烧云，跑进夜晚，你也可以的，一起吧。", "http://www.baidu.com");
     }
 }
